@@ -751,8 +751,12 @@ namespace CANSDK_managed
         /// Structure containing CAN packet information to send to the CAN device
 
         /// </summary>
-
-        [StructLayout(LayoutKind.Explicit)]
+        /// <remarks>
+        /// Sequential, as the native block is laid out: the packets follow the count at the packet
+        /// alignment, offset 4 in a 32-bit process and 8 in a 64-bit one, where an explicit offset
+        /// of 4 for the array would not load.
+        /// </remarks>
+        [StructLayout(LayoutKind.Sequential)]
 
         public struct CAN_TRANSFER_BLOCK
 
@@ -762,9 +766,7 @@ namespace CANSDK_managed
             /// Count of valid entries in CANPackets, so it should stay between 0 and 64; the array
             /// always carries 64 slots whatever this holds.
             /// </summary>
-            [FieldOffset(0)]            // Number of CAN Packets to send
-
-            [MarshalAs(UnmanagedType.I4)]
+            [MarshalAs(UnmanagedType.I4)]            // Number of CAN Packets to send
 
             public int iNumPackets;
 
@@ -775,9 +777,7 @@ namespace CANSDK_managed
             /// marshal, so allocate new CAN_PACKET[64] even when iNumPackets is smaller. Only the
             /// first iNumPackets entries are meant to be sent.
             /// </summary>
-            [FieldOffset(4)]            // CAN Packets to transfer
-
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]            // CAN Packets to transfer
 
             public CAN_PACKET[] CANPackets;
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Runtime.InteropServices;
 using CANSDK_managed;
+using SingleScanMon_managed;
 using Microsoft.WindowsCE.Forms;
 
 namespace CanMonitor
@@ -81,7 +82,7 @@ namespace CanMonitor
         {
             // Index 2 is the transmit index and index 1 the receive index. Index 2 is put into
             // normal mode before every send, here and in the echo path.
-            CANSDK.CANSetMode(hCan, 2, CANSDK.CAN_MODE.CAN_MODE_NORMAL);
+            CANSDK.CANSetMode(hCan, 2, CANSDK.CAN_MODE.CAN_TX);
 
             /* CAN transfer structure and return status */
             int status = 0; 
@@ -101,15 +102,15 @@ namespace CanMonitor
                 ctbSend.CANPackets[0].byIndex = 2;
                 ctbSend.CANPackets[0].byRW = 0;
                 if (tx_extended.Checked)
-                    ctbSend.CANPackets[0].fromat = CANSDK.CAN_FRAME_FORMAT.CAN_FRAME_EXT;
+                    ctbSend.CANPackets[0].fromat = CANSDK.CAN_FRAME_FORMAT.CAN_EXTENDED;
                 else
-                    ctbSend.CANPackets[0].fromat = CANSDK.CAN_FRAME_FORMAT.CAN_FRAME_STD;
+                    ctbSend.CANPackets[0].fromat = CANSDK.CAN_FRAME_FORMAT.CAN_STANDARD;
                 // Hex without a "0x" prefix, so "00000001" is ID 1. HexNumber rejects a prefix.
                 ctbSend.CANPackets[0].ID = System.UInt32.Parse(tx_id.Text, System.Globalization.NumberStyles.HexNumber);
                 if (this.tx_rtr_checkbox.Checked)
-                    ctbSend.CANPackets[0].frame = CANSDK.CAN_RTR_FORMAT.CAN_REMOTE_FRAME;
+                    ctbSend.CANPackets[0].frame = CANSDK.CAN_RTR_FORMAT.CAN_REMOTE;
                 else
-                    ctbSend.CANPackets[0].frame = CANSDK.CAN_RTR_FORMAT.CAN_DATA_FRAME;
+                    ctbSend.CANPackets[0].frame = CANSDK.CAN_RTR_FORMAT.CAN_DATA;
                 ctbSend.CANPackets[0].PRIO = 0x0;
                 ctbSend.CANPackets[0].timestamp = System.UInt16.Parse(tx_time_stamp.Text, System.Globalization.NumberStyles.HexNumber);
                 ctbSend.CANPackets[0].AcceptMask = 0x0;
@@ -316,7 +317,7 @@ namespace CanMonitor
                 set_baudrate.Enabled = true;
                 
                 // Initialize the CAN bus on the right id /dev/CAN_<id>  
-                CANSDK.CANPrepareMB(hCan, 1, CANSDK.CAN_MODE.CAN_MODE_RECEIVE, CANSDK.CAN_FRAME_FORMAT.CAN_FRAME_STD, accept_code_value, accept_mask_value);
+                CANSDK.CANPrepareMB(hCan, 1, CANSDK.CAN_MODE.CAN_RX, CANSDK.CAN_FRAME_FORMAT.CAN_STANDARD, accept_code_value, accept_mask_value);
 
                 btn_reset.Enabled = true;
 
@@ -365,7 +366,7 @@ namespace CanMonitor
             // byRW is 1 for reads and 0 for sends.
             ctbReceive.CANPackets[0].byRW = 1;
             ctbReceive.CANPackets[0].fromat = format;
-            ctbReceive.CANPackets[0].frame = CANSDK.CAN_RTR_FORMAT.CAN_DATA_FRAME;
+            ctbReceive.CANPackets[0].frame = CANSDK.CAN_RTR_FORMAT.CAN_DATA;
             ctbReceive.CANPackets[0].ID = accept_code_value;
             ctbReceive.CANPackets[0].AcceptMask = accept_mask_value;
             // A short timeout is used because this read runs only after the driver event has been
@@ -388,7 +389,7 @@ namespace CanMonitor
 
 
             /* Check the status code returned by the driver */
-            if (status == (int)CANSDK.CAN_STATUS.CAN_SUCCESS)
+            if (status == CANSDK.CAN_NO_ERROR)
             {
                 // Seeds the per-ID count, so a first frame for an ID is listed with count 1.
                 ctbReceive.CANPackets[0].count = 1;
@@ -439,7 +440,7 @@ namespace CanMonitor
 
                     // This is counted on the worker thread and shown only by UpdateTextBox.
                     tx_mesg_counter++;
-                    CANSDK.CANSetMode(hCan, 2, CANSDK.CAN_MODE.CAN_MODE_NORMAL);
+                    CANSDK.CANSetMode(hCan, 2, CANSDK.CAN_MODE.CAN_TX);
                     // Only the index and direction change. The echo goes out with the received ID,
                     // format and length. rec_func sets index 1 and byRW 1 again on every call, so
                     // this change does not carry over to the next read.
@@ -563,13 +564,13 @@ namespace CanMonitor
             // also copies format into every receive request.
             if (this.rx_extended.Checked)
             {
-                this.format = CANSDK.CAN_FRAME_FORMAT.CAN_FRAME_EXT;
-                CANSDK.CANPrepareMB(hCan, 1, CANSDK.CAN_MODE.CAN_MODE_RECEIVE, this.format, accept_code_value, accept_mask_value);
+                this.format = CANSDK.CAN_FRAME_FORMAT.CAN_EXTENDED;
+                CANSDK.CANPrepareMB(hCan, 1, CANSDK.CAN_MODE.CAN_RX, this.format, accept_code_value, accept_mask_value);
             }
             else
             {
-                this.format = CANSDK.CAN_FRAME_FORMAT.CAN_FRAME_STD;
-                CANSDK.CANPrepareMB(hCan, 1, CANSDK.CAN_MODE.CAN_MODE_RECEIVE, this.format, accept_code_value, accept_mask_value);
+                this.format = CANSDK.CAN_FRAME_FORMAT.CAN_STANDARD;
+                CANSDK.CANPrepareMB(hCan, 1, CANSDK.CAN_MODE.CAN_RX, this.format, accept_code_value, accept_mask_value);
 
             }
         }
