@@ -24,6 +24,10 @@ namespace SingleScanMon_managed
 
         int[] Baudrate = new int[4];
         int[] Descriptor = new int[4];
+
+        // The driver calls these after Connect returns, so they are kept here: a collected
+        // delegate would reach the handlers without their form.
+        CAN_Controller.CAN.CallbackDelegate d1, d2;
         
 
         public Form1()
@@ -106,6 +110,8 @@ namespace SingleScanMon_managed
                     {
                         can_mesg_rx.count = rx_list[i].count +1 ;
                         rx_list[i] = can_mesg_rx;
+                        // Mono's ListBox keeps showing a replaced item; a reset shows the new one.
+                        rx_list.ResetBindings();
                         listBox1.SelectedIndex = i;
                         break;
                     }
@@ -119,6 +125,7 @@ namespace SingleScanMon_managed
                 // received contents while only the echoed frame carries the incremented ones.
                 if (content_increment.Checked)
                 {
+                    can_mesg_rx.data = (byte[])can_mesg_rx.data.Clone();
                     incrementAtIndex(ref can_mesg_rx.data, 7);
                 }
 
@@ -317,10 +324,10 @@ namespace SingleScanMon_managed
             // without a handler.
             CAN_Controller.CAN.CanSetRxTxTimeouts(UseDevno, 10000, 10000);   
 
-            CAN_Controller.CAN.CallbackDelegate d1 = new CAN_Controller.CAN.CallbackDelegate(ReceiveMessage);
+            d1 = new CAN_Controller.CAN.CallbackDelegate(ReceiveMessage);
             CAN_Controller.CAN.CanRegisterCallback(d1);
 
-            CAN_Controller.CAN.CallbackDelegate d2 = new CAN_Controller.CAN.CallbackDelegate(ReceiveErrorMessage);
+            d2 = new CAN_Controller.CAN.CallbackDelegate(ReceiveErrorMessage);
             CAN_Controller.CAN.CanRegisterErrorCallback(d2);
 
             CAN_Controller.CAN.CanStartReceiveQueue();
