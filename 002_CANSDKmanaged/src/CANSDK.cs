@@ -430,7 +430,7 @@ namespace CANSDK_managed
 
         [DllImport("cansdk.dll")]
 
-        public static extern bool CANGetStatus(IntPtr hCAN, CAN_STATUS pwCanStatus);
+        public static extern bool CANGetStatus(IntPtr hCAN, ref CAN_STATUS pwCanStatus);
 
 
 

@@ -489,6 +489,8 @@ namespace CanMonitor
                             // replaced by the newest frame, so its data is the latest.
                             ctbReceive.CANPackets[0].count = rx_list[i].count + 1;
                             rx_list[i] = ctbReceive.CANPackets[0];
+                            // Mono's ListBox keeps showing a replaced item; a reset shows the new one.
+                            rx_list.ResetBindings();
                             listBox1.SelectedIndex = i;
                             break;
                         }                
