@@ -210,13 +210,13 @@ namespace CANToolset.Tests
         }
 
         /// <summary>A new domain whose CAN selected its driver while the named drivers were away.</summary>
-        static Domain Without(params string[] drivers)
+        internal static T Without<T>(params string[] drivers) where T : Domain
         {
             foreach (var d in drivers) File.Move("/Windows/" + d, "/Windows/" + d + ".away");
             try
             {
                 var domain = AppDomain.CreateDomain("driver", null, AppDomain.CurrentDomain.SetupInformation);
-                var proxy = (Domain)domain.CreateInstanceAndUnwrap(typeof(Domain).Assembly.FullName, typeof(Domain).FullName);
+                var proxy = (T)domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
                 proxy.Select();
                 return proxy;
             }
@@ -235,18 +235,18 @@ namespace CANToolset.Tests
         [Fact]
         public void SingleCanIsPreferredDualCanIsTheFallbackAndWithoutEitherCanFailsToLoad()
         {
-            Without().Send(1);
+            Without<Domain>().Send(1);
             Assert.Equal("SingleCan", SenderOf(start));
             long mark = Bus.Mark();
-            Without("SingleCan.dll").Send(2);
+            Without<Domain>("SingleCan.dll").Send(2);
             Assert.Equal("DualCan", SenderOf(mark));
-            Assert.Equal("TypeInitializationException DllNotFoundException", Without("SingleCan.dll", "DualCan.dll").Select());
+            Assert.Equal("TypeInitializationException DllNotFoundException", Without<Domain>("SingleCan.dll", "DualCan.dll").Select());
         }
 
         [Fact]
         public void OnTheDualDriverEachCallReachesItsChannel()
         {
-            var result = Without("SingleCan.dll").Channels();
+            var result = Without<Domain>("SingleCan.dll").Channels();
             Assert.Equal(new[] { "250 500", "7ff", "22", "1 0", "5 0" }, result);
             Assert.Equal(new[] { "250000 7ff 0 0 0 0 00 00 00 00 00 00 00 00", "250000 10 0 0 0 0 00 00 00 00 00 00 00 00" }, Bus.Wait(start, 2));
         }
@@ -254,7 +254,7 @@ namespace CANToolset.Tests
         [Fact]
         public void MonitorModeOnTheDualDriverListensWithoutSending()
         {
-            var dual = Without("SingleCan.dll");
+            var dual = Without<Domain>("SingleCan.dll");
             Assert.False(dual.Monitor(1));
             Assert.True(dual.Monitor(0));
             Assert.Equal("125000 33 0 0 0 0 00 00 00 00 00 00 00 00", Bus.Wait(start).Single());

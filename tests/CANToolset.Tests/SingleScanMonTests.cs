@@ -204,6 +204,36 @@ namespace CANToolset.Tests
             CAN.CanStopReceiveQueue();
         }
 
+        /// <summary>SingleScanMon in an application domain where CAN runs on the dual driver.</summary>
+        public class OnDualCan : CanControllerTests.Domain
+        {
+            public string[] ConnectToChannelTwoAndTransmit()
+            {
+                using (var form = new SingleScanMon_managed.Form1())
+                {
+                    form.Show();
+                    Get<ComboBox>(form, "CAN_ID_Box").SelectedIndex = 2;
+                    Get<ComboBox>(form, "baudrate_ComboBox").SelectedIndex = 5;
+                    Click(form, "CAN_Connect");
+                    Click(form, "tx_button");
+                    var rows = Get<BindingList<CAN._CAN_MESSAGE_EXT>>(form, "rx_list");
+                    System.IO.File.AppendAllText(Environment.GetEnvironmentVariable("CANBUS"), "peer 250000 2 0 0 0 0 00 00 00 00 00 00 00 00\n");
+                    Pump(() => rows.Count == 1);
+                    Click(form, "CAN_Disconnect");
+                    int status = 0;
+                    CAN.CanGetStatus(2, ref status);
+                    return new[] { rows[0].id.ToString(), status.ToString() };
+                }
+            }
+        }
+
+        [Fact]
+        public void OnTheDualDriverTheProgramUsesTheChosenChannel()
+        {
+            Assert.Equal(new[] { "2", "0" }, CanControllerTests.Without<OnDualCan>("SingleCan.dll").ConnectToChannelTwoAndTransmit());
+            Assert.StartsWith("DualCan.", System.IO.File.ReadAllText(Bus.FilePath).Substring((int)start).Split('\n').First(l => l.Contains(" 250000 123 ")));
+        }
+
         [Fact]
         public void TheKeyboardIsOnWhileAnEntryHasTheFocus()
         {

@@ -131,7 +131,7 @@ namespace SingleScanMon_managed
 
                 if (rx_mirror.Checked)
                 {
-                    CAN_Controller.CAN.CanTransmittMessage(ref can_mesg_rx);
+                    CAN_Controller.CAN.CanTransmittMessage(UseDevno, ref can_mesg_rx);
                     tx_count++;
                 }
 
@@ -223,7 +223,7 @@ namespace SingleScanMon_managed
             // Set after the parse so that a parse failure cannot skip it.
             if (tx_error.Checked) can_mesg_tx.ErrorStatus = 0xffff;
 
-            CAN_Controller.CAN.CanTransmittMessage(ref can_mesg_tx);
+            CAN_Controller.CAN.CanTransmittMessage(UseDevno, ref can_mesg_tx);
             tx_count++;
 
             tx_msg_counter_value.Text = tx_count.ToString();
@@ -325,12 +325,12 @@ namespace SingleScanMon_managed
             CAN_Controller.CAN.CanSetRxTxTimeouts(UseDevno, 10000, 10000);   
 
             d1 = new CAN_Controller.CAN.CallbackDelegate(ReceiveMessage);
-            CAN_Controller.CAN.CanRegisterCallback(d1);
+            CAN_Controller.CAN.CanRegisterCallback(UseDevno, d1);
 
             d2 = new CAN_Controller.CAN.CallbackDelegate(ReceiveErrorMessage);
-            CAN_Controller.CAN.CanRegisterErrorCallback(d2);
+            CAN_Controller.CAN.CanRegisterErrorCallback(UseDevno, d2);
 
-            CAN_Controller.CAN.CanStartReceiveQueue();
+            CAN_Controller.CAN.CanStartReceiveQueue(UseDevno);
 
             tx_button.Enabled       = true;
             CAN_Connect.Enabled     = false;
