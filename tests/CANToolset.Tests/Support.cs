@@ -7,8 +7,9 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-// The tests share one bus, one driver channel and the forms' UI thread: they run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+// The tests share one bus and the driver channels: they run one at a time, all on one thread,
+// as Mono's Windows Forms wants.
+[assembly: CollectionBehavior(CollectionBehavior.CollectionPerAssembly, MaxParallelThreads = 1)]
 
 namespace CANToolset.Tests
 {
