@@ -1,4 +1,5 @@
 /* The virtual CAN bus of the driver stand-ins: see bus.h. */
+#define _GNU_SOURCE
 #include "bus.h"
 #include <fcntl.h>
 #include <pthread.h>
@@ -58,18 +59,24 @@ static void hear_line(bus_node *node, const char *line)
     node->heard(node, &f);
 }
 
+/* A listener thread this library started; it is joined before the library can go away. */
 struct listener {
+    struct listener *next;
+    pthread_t thread;
+    volatile int ended;
     bus_node *node;
     int generation;
     off_t offset;
 };
+
+static struct listener *listeners;
+static pthread_mutex_t listeners_lock = PTHREAD_MUTEX_INITIALIZER;
 
 static void *listen_thread(void *arg)
 {
     struct listener l = *(struct listener *)arg;
     char buf[8192];
     size_t have = 0;
-    free(arg);
     int fd = open(bus_path(), O_RDONLY);
     while (fd >= 0 && l.node->generation == l.generation) {
         struct stat st;
@@ -104,7 +111,36 @@ static void *listen_thread(void *arg)
     }
     if (fd >= 0)
         close(fd);
+    ((struct listener *)arg)->ended = 1;
     return NULL;
+}
+
+/* Joins the listeners that have ended, or with stop tells all of them to end and waits up to a
+   second for each: one still handing on a frame to a call that does not return (the process
+   exiting from that call, or a runtime that no longer lets a thread in) stays blocked there. */
+static void join_listeners(int stop)
+{
+    pthread_mutex_lock(&listeners_lock);
+    for (struct listener **p = &listeners, *l; (l = *p) != NULL;) {
+        struct timespec until;
+        clock_gettime(CLOCK_REALTIME, &until);
+        until.tv_sec++;
+        if (stop)
+            __sync_add_and_fetch(&l->node->generation, 1);
+        if ((!stop && !l->ended) || pthread_timedjoin_np(l->thread, NULL, &until) != 0) {
+            p = &l->next;
+            continue;
+        }
+        *p = l->next;
+        free(l);
+    }
+    pthread_mutex_unlock(&listeners_lock);
+}
+
+/* Unloading the library ends its listeners first: none may run once its code is unmapped. */
+__attribute__((destructor)) static void bus_unload(void)
+{
+    join_listeners(1);
 }
 
 void bus_listen(bus_node *node, const char *prefix)
@@ -112,7 +148,7 @@ void bus_listen(bus_node *node, const char *prefix)
     static int nodes;
     struct stat st;
     struct listener *l = malloc(sizeof *l);
-    pthread_t thread;
+    join_listeners(0);
     if (!node->name[0])
         snprintf(node->name, sizeof node->name, "%s.%d.%d", prefix, (int)getpid(),
                  __sync_fetch_and_add(&nodes, 1));
@@ -122,10 +158,14 @@ void bus_listen(bus_node *node, const char *prefix)
         close(fd);
     l->node = node;
     l->generation = __sync_add_and_fetch(&node->generation, 1);
-    if (pthread_create(&thread, NULL, listen_thread, l) == 0)
-        pthread_detach(thread);
-    else
+    l->ended = 0;
+    pthread_mutex_lock(&listeners_lock);
+    if (pthread_create(&l->thread, NULL, listen_thread, l) == 0) {
+        l->next = listeners;
+        listeners = l;
+    } else
         free(l);
+    pthread_mutex_unlock(&listeners_lock);
 }
 
 void bus_stop(bus_node *node)

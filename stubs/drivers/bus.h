@@ -8,6 +8,10 @@
 #ifndef BUS_H
 #define BUS_H
 
+/* Each library keeps its own bus code: the runtime loads the drivers with global symbols, and an
+   exported bus_listen of one would start the listeners of another. */
+#pragma GCC visibility push(hidden)
+
 typedef struct {
     unsigned id;
     int ext, rtr, len;
@@ -24,7 +28,8 @@ struct bus_node {
     volatile int generation;                            /* a listener ends when it changes */
 };
 
-/* Names the node (once) and starts a listener thread that hears what is appended from now on. */
+/* Names the node (once) and starts a listener thread that hears what is appended from now on.
+   Unloading the library stops its listeners and waits for them to end. */
 void bus_listen(bus_node *node, const char *prefix);
 /* Ends the listener; does not wait for a frame being handed on. */
 void bus_stop(bus_node *node);
@@ -32,5 +37,7 @@ void bus_stop(bus_node *node);
 int bus_send(const bus_node *node, const bus_frame *f);
 /* Milliseconds of this machine's monotonic clock, for time stamps. */
 unsigned bus_ms(void);
+
+#pragma GCC visibility pop
 
 #endif
