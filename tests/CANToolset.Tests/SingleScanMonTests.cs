@@ -201,7 +201,7 @@ namespace CANToolset.Tests
             Connect();
             Get<MenuItem>(form, "menuItem5").PerformClick();
             Assert.True(form.IsDisposed);
-            CAN.CanStopReceiveQueue();
+            Assert.Equal(0, Status() & 1);   // no frame reaches the closed window's handlers
         }
 
         /// <summary>SingleScanMon in an application domain where CAN runs on the dual driver.</summary>

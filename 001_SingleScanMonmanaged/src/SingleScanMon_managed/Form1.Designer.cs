@@ -698,6 +698,7 @@ namespace SingleScanMon_managed
             this.Menu = this.mainMenu1;
             this.Name = "Form1";
             this.Text = "CanMonitor";
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
             this.panel1.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
             this.panel3.ResumeLayout(false);

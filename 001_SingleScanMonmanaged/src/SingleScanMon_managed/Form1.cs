@@ -78,7 +78,10 @@ namespace SingleScanMon_managed
             if (this.InvokeRequired)
             {
                 InvokeDelegateReceiveMessage myDelegate = new InvokeDelegateReceiveMessage(ReceiveMessage);
-                this.Invoke(myDelegate, new object[] { msg });
+                // A frame handed on just before Form1_Closing stopped the queue may find the
+                // window gone; it is dropped.
+                try { this.Invoke(myDelegate, new object[] { msg }); }
+                catch (InvalidOperationException) when (!this.IsHandleCreated) { }
         }
             else
             {
@@ -166,7 +169,10 @@ namespace SingleScanMon_managed
             if (this.InvokeRequired)
             {
                 InvokeDelegateReceiveMessage myDelegate = new InvokeDelegateReceiveMessage(ReceiveErrorMessage);
-                this.Invoke(myDelegate, new object[] { msg });
+                // A frame handed on just before Form1_Closing stopped the queue may find the
+                // window gone; it is dropped.
+                try { this.Invoke(myDelegate, new object[] { msg }); }
+                catch (InvalidOperationException) when (!this.IsHandleCreated) { }
             }
             else
             {
@@ -347,6 +353,15 @@ namespace SingleScanMon_managed
             tx_button.Enabled       = false;
             CAN_Connect.Enabled     = true;
             CAN_Disconnect.Enabled  = false;
+        }
+
+        /// <summary>
+        /// Closing releases the driver as Disconnect does, so no frame reaches the closed window.
+        /// </summary>
+        private void Form1_Closing(object sender, CancelEventArgs e)
+        {
+            CAN_Controller.CAN.CanStopReceiveQueue(UseDevno);
+            CAN_Controller.CAN.CanEmptyBuffers(UseDevno, 0, 0);
         }
 
         private void set_descriptor_Click(object sender, EventArgs e)
