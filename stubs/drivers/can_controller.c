@@ -147,18 +147,6 @@ static int accepting_place(channel *c, const bus_frame *f)
     return any ? -1 : 0;
 }
 
-typedef struct {
-    can_callback call;
-    can_message msg;
-} callback_job;
-
-static void *run_callback(void *arg)
-{
-    callback_job *job = arg;
-    job->call(&job->msg);
-    return NULL;
-}
-
 static void heard(bus_node *node, const bus_frame *f)
 {
     channel *c = node->owner;
@@ -190,12 +178,8 @@ static void heard(bus_node *node, const bus_frame *f)
         }
     }
     pthread_mutex_unlock(&c->lock);
-    /* Each call runs on a thread of its own, which ends with it: the runtime that a callback
-       enters waits at its exit for the threads that entered it and are still alive. */
-    callback_job job = {call, m};
-    pthread_t thread;
-    if (call && pthread_create(&thread, NULL, run_callback, &job) == 0)
-        pthread_join(thread, NULL);
+    if (call)
+        call(&m);
 }
 
 static int transmit(channel *c, const can_message *m)
@@ -381,12 +365,16 @@ int API(StartReceiveQueue)(DEVNO_ONLY)
     return done(c);
 }
 
-/* Does not wait for a callback in progress: the caller may be the thread that callback waits on. */
+/* Does not wait for a callback in progress: the caller may be the thread that callback waits on.
+   The listener that called back is retired and a fresh one listens on: the runtime a callback
+   enters waits at its exit for every thread that entered it and is still alive. */
 int API(StopReceiveQueue)(DEVNO_ONLY)
 {
     channel *c = CH;
     LOCKED(c);
     c->receiving = 0;
+    bus_stop(&c->node);
+    bus_listen(&c->node, NODE_PREFIX);
     return done(c);
 }
 
