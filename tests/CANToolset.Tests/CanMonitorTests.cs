@@ -105,8 +105,13 @@ namespace CANToolset.Tests
         public void TransmitOfBadInputSaysWrongValues()
         {
             Connect();
-            Set(form, "tx_byte_2", "zz");
+            Set(form, "tx_lenght", "2");
+            Transmit();
+            Set(form, "last_transmitt_status_tx", "");
+            Set(form, "tx_lenght", "");
             Assert.StartsWith("Wrong Values", Message(Transmit));
+            Assert.Equal("Last operation successful", Text("last_transmitt_status_tx"));
+            Assert.Equal(2, Bus.Wait(start, 2).Count(f => f.StartsWith("125000 1 0 0 2 0")));
         }
 
         [Fact]

@@ -117,9 +117,6 @@ namespace CanMonitor
                 ctbSend.CANPackets[0].iTimeout = 1000;
                 // Parsed as hex, so "8" is 8 but "10" would be 16.
                 ctbSend.CANPackets[0].wLen = System.UInt16.Parse(tx_lenght.Text, System.Globalization.NumberStyles.HexNumber);              
-                // The driver writes the result into the local status through this pointer. status
-                // is read after CANTransfer returns, within this call.
-                ctbSend.CANPackets[0].lpiResult = &status;
 
                 ctbSend.CANPackets[0].data_0 = System.Byte.Parse(tx_byte_0.Text, System.Globalization.NumberStyles.HexNumber);;
                 ctbSend.CANPackets[0].data_1 = System.Byte.Parse(tx_byte_1.Text, System.Globalization.NumberStyles.HexNumber); ;
@@ -134,6 +131,11 @@ namespace CanMonitor
             {
                 MessageBox.Show("Wrong Values\n" + ex.Message); 
             }
+            // The driver writes the result into the local status through this pointer. status
+            // is read after CANTransfer returns, within this call. Set after iTimeout, which
+            // overlaps its high half on 64-bit, and outside the try, so a field that fails to
+            // parse cannot leave an old or broken pointer.
+            ctbSend.CANPackets[0].lpiResult = &status;
             CANSDK.CANTransfer(hCan, ref ctbSend);
 
             
