@@ -209,6 +209,7 @@ namespace CANToolset.Tests
             Connect();
             Press("tabPage3", "CAN_Disconnect");
             Assert.True(ReceiveThread.Join(5000));
+            Assert.Equal(ThreadState.Stopped, ReceiveThread.ThreadState);   // ended, not aborted
             uint rate = 0;
             Assert.False(CANSDK.CANGetClockRate(Get<IntPtr>(form, "hCan"), ref rate));
             Assert.True(Get<Button>(form, "CAN_Connect").Enabled);
@@ -223,6 +224,7 @@ namespace CANToolset.Tests
             Get<MenuItem>(form, "menuItem3").PerformClick();
             Assert.True(form.IsDisposed);
             Assert.True(thread.Join(5000));
+            Assert.Equal(ThreadState.Stopped, thread.ThreadState);
         }
 
         [Fact]

@@ -65,7 +65,7 @@ namespace CanMonitor
         }      
         
         /// <summary>
-        /// Close raises Closing, so Form1_Closing closes the handle and aborts the receive thread.
+        /// Close raises Closing, so Form1_Closing closes the handle and ends the receive thread.
         /// </summary>
         private void menuItem3_Click(object sender, EventArgs e)
         {
@@ -347,7 +347,10 @@ namespace CanMonitor
             set_baudrate.Enabled = false;
             btn_reset.Enabled = false;
 
-            if(recThread!=null)
+            // The receive thread ends by itself once the handle is closed; it is aborted only when
+            // it waits in Invoke for this thread. Mono's abort of a thread inside a native call
+            // can corrupt the runtime.
+            if(recThread!=null && !recThread.Join(1000))
                 recThread.Abort();
 
         }
@@ -630,8 +633,10 @@ namespace CanMonitor
             while (true)
             {
                 // INFINITE cast to int is -1, which WaitForSingleObject takes as no timeout. The
-                // loop waits for the driver event, then reads one packet per signal.
-                WaitForSingleObject(hEventReadBuffer, (int)INFINITE);
+                // loop waits for the driver event, then reads one packet per signal. The wait
+                // fails once Disconnect or Closing has closed the handle, and the thread ends.
+                if (WaitForSingleObject(hEventReadBuffer, (int)INFINITE) != 0)
+                    return;
                 // Call the receive function
                 rec_func();
             }
@@ -652,7 +657,7 @@ namespace CanMonitor
         {
             /* Close handle before exiting*/
             CANSDK.CANCloseHandle(hCan);   
-            if (recThread != null)
+            if (recThread != null && !recThread.Join(1000))
                 recThread.Abort();
         }
        
