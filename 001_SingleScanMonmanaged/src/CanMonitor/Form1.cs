@@ -347,12 +347,9 @@ namespace CanMonitor
             set_baudrate.Enabled = false;
             btn_reset.Enabled = false;
 
-            // The receive thread ends by itself once the handle is closed; it is aborted only when
-            // it waits in Invoke for this thread. Mono's abort of a thread inside a native call
-            // can corrupt the runtime.
-            if(recThread!=null && !recThread.Join(1000))
-                recThread.Abort();
-
+            // The receive thread ends by itself: its wait fails once the handle is closed. It is
+            // not aborted, since under Mono aborting a thread that waits in a native call or in
+            // Invoke can corrupt the runtime.
         }
 
        //Receive function is invoked by thread      
@@ -655,10 +652,8 @@ namespace CanMonitor
         /// </summary>
         private void Form1_Closing(object sender, CancelEventArgs e)
         {
-            /* Close handle before exiting*/
+            /* Close handle before exiting; the receive thread then ends as on Disconnect */
             CANSDK.CANCloseHandle(hCan);   
-            if (recThread != null && !recThread.Join(1000))
-                recThread.Abort();
         }
        
     }
