@@ -109,9 +109,16 @@ namespace CANToolset.Tests
                 dialog.Close();
             };
             timer.Start();
-            act();
-            Pump(() => shown);
-            timer.Dispose();
+            try
+            {
+                act();
+                Pump(() => shown);
+            }
+            finally
+            {
+                // A failing act must leave no timer to close the next test's windows.
+                timer.Dispose();
+            }
             return seen;
         }
 
