@@ -102,7 +102,7 @@ namespace CANToolset.Tests
         }
 
         [Fact]
-        public void TransmitOfBadInputSaysWrongValues()
+        public void TransmitOfBadInputSaysWrongValuesAndSendsNothing()
         {
             Connect();
             Set(form, "tx_lenght", "2");
@@ -110,8 +110,12 @@ namespace CANToolset.Tests
             Set(form, "last_transmitt_status_tx", "");
             Set(form, "tx_lenght", "");
             Assert.StartsWith("Wrong Values", Message(Transmit));
-            Assert.Equal("Last operation successful", Text("last_transmitt_status_tx"));
-            Assert.Equal(2, Bus.Wait(start, 2).Count(f => f.StartsWith("125000 1 0 0 2 0")));
+            Set(form, "tx_lenght", "3");
+            Set(form, "tx_byte_1", "zz");
+            Assert.StartsWith("Wrong Values", Message(Transmit));
+            Ui.Settle();
+            Assert.Equal(new[] { "125000 1 0 0 2 0 00 00 00 00 00 00 00 00" }, Bus.Since(start));
+            Assert.Equal(new[] { "", "1" }, new[] { "last_transmitt_status_tx", "tx_msg_counter_value" }.Select(Text));
         }
 
         [Fact]
@@ -175,6 +179,10 @@ namespace CANToolset.Tests
             Ui.Settle();
             Assert.Equal(CANSDK.CAN_FRAME_FORMAT.CAN_EXTENDED, Rows.Single().fromat);
             Assert.Equal(0x12345u, Rows.Single().ID);
+            Press("tabPage3", "CAN_Disconnect");
+            Connect();
+            Bus.Put("125000 12346 1 0 0 0 00 00 00 00 00 00 00 00");
+            Pump(() => Rows.Count == 2);
         }
 
         [Fact]

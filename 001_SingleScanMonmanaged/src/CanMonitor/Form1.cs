@@ -87,8 +87,7 @@ namespace CanMonitor
             /* CAN transfer structure and return status */
             int status = 0; 
             
-            // The data bytes are zeroed first, so any byte the parse below does not reach stays
-            // 00.
+            // The data bytes are zeroed first. If any field fails to parse, nothing is sent.
             ctbSend.CANPackets[0].data_0 = 0x00;
             ctbSend.CANPackets[0].data_1 = 0x00;
             ctbSend.CANPackets[0].data_2 = 0x00;
@@ -130,17 +129,17 @@ namespace CanMonitor
             catch (Exception ex)
             {
                 MessageBox.Show("Wrong Values\n" + ex.Message); 
+                return;
             }
             // The driver writes the result into the local status through this pointer. status
             // is read after CANTransfer returns, within this call. Set after iTimeout, which
-            // overlaps its high half on 64-bit, and outside the try, so a field that fails to
-            // parse cannot leave an old or broken pointer.
+            // overlaps its high half on 64-bit.
             ctbSend.CANPackets[0].lpiResult = &status;
             CANSDK.CANTransfer(hCan, ref ctbSend);
 
             
             this.last_transmitt_status_tx.Text = this.getStatus(status);
-            this.tx_mesg_counter++;
+            Interlocked.Increment(ref this.tx_mesg_counter);
             this.tx_msg_counter_value.Text = tx_mesg_counter.ToString();
 
         }
@@ -319,7 +318,7 @@ namespace CanMonitor
                 set_baudrate.Enabled = true;
                 
                 // Initialize the CAN bus on the right id /dev/CAN_<id>  
-                CANSDK.CANPrepareMB(hCan, 1, CANSDK.CAN_MODE.CAN_RX, CANSDK.CAN_FRAME_FORMAT.CAN_STANDARD, accept_code_value, accept_mask_value);
+                CANSDK.CANPrepareMB(hCan, 1, CANSDK.CAN_MODE.CAN_RX, this.format, accept_code_value, accept_mask_value);
 
                 btn_reset.Enabled = true;
 
@@ -441,7 +440,7 @@ namespace CanMonitor
                     }
 
                     // This is counted on the worker thread and shown only by UpdateTextBox.
-                    tx_mesg_counter++;
+                    Interlocked.Increment(ref tx_mesg_counter);
                     CANSDK.CANSetMode(hCan, 2, CANSDK.CAN_MODE.CAN_TX);
                     // Only the index and direction change. The echo goes out with the received ID,
                     // format and length. rec_func sets index 1 and byRW 1 again on every call, so
@@ -615,6 +614,9 @@ namespace CanMonitor
 
         [DllImport("coredll.dll", SetLastError = true)]
         public static extern Int32 WaitForSingleObject(IntPtr Handle, int Wait); 
+
+        [DllImport("coredll.dll", SetLastError = true)]
+        private static extern bool CloseHandle(IntPtr hObject);
         
         private void ReceiveThread()
         {
@@ -631,9 +633,13 @@ namespace CanMonitor
             {
                 // INFINITE cast to int is -1, which WaitForSingleObject takes as no timeout. The
                 // loop waits for the driver event, then reads one packet per signal. The wait
-                // fails once Disconnect or Closing has closed the handle, and the thread ends.
+                // fails once Disconnect or Closing has closed the handle, and the thread closes
+                // its event handle and ends.
                 if (WaitForSingleObject(hEventReadBuffer, (int)INFINITE) != 0)
+                {
+                    CloseHandle(hEventReadBuffer);
                     return;
+                }
                 // Call the receive function
                 rec_func();
             }
