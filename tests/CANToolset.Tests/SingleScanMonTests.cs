@@ -55,12 +55,26 @@ namespace CANToolset.Tests
                 key.SetValue("TxPause", 0);
             }
             Assert.Equal("20", Text("txpause_value"));
+            Registry.LocalMachine.DeleteSubKeyTree("canmon");
+            try
+            {
+                using (var started = new SingleScanMon_managed.Form1())
+                    Assert.Equal("0x0", Get<Control>(started, "TxID_value").Text);
+            }
+            finally
+            {
+                using (var key = Registry.LocalMachine.CreateSubKey("canmon"))
+                    foreach (var value in new[] { Tuple.Create("Baudrate", 125), Tuple.Create("TxID", 0x123), Tuple.Create("TxPause", 0), Tuple.Create("RxVerbose", 0), Tuple.Create("EchoRx", 0) })
+                        key.SetValue(value.Item1, value.Item2);
+            }
         }
 
         [Fact]
         public void ConnectSetsUpTheDriver()
         {
             Get<ComboBox>(form, "baudrate_ComboBox").SelectedIndex = 5;
+            Assert.Equal("Wrong Values", Message(() => Connect("", "0")));
+            Assert.True(Get<Button>(form, "CAN_Connect").Enabled);
             Connect("123", "0");
             int baud = 0, descr = 0;
             CAN.CanGetBaudrate(0, ref baud);
@@ -96,13 +110,15 @@ namespace CANToolset.Tests
         }
 
         [Fact]
-        public void TransmitOfBadInputSaysWrongValuesAndSendsWhatParsed()
+        public void TransmitOfBadInputSaysWrongValuesAndSendsNothing()
         {
             Connect();
             Set(form, "tx_byte_0", "7");
             Set(form, "tx_byte_1", "zz");
             Assert.Equal("Wrong Values", Message(() => Click(form, "tx_button")));
-            Assert.Equal("125000 123 0 0 8 0 07 00 00 00 00 00 00 00", Bus.Wait(start).Single());
+            Ui.Settle();
+            Assert.Empty(Bus.Since(start));
+            Assert.Equal("0", Text("tx_msg_counter_value"));
         }
 
         [Fact]
@@ -149,6 +165,8 @@ namespace CANToolset.Tests
             Set(form, "accept_code", "123");
             Set(form, "accept_mask", "0");
             Click(form, "set_descriptor");
+            Set(form, "accept_mask", "zz");
+            Assert.Equal("Wrong Values", Message(() => Click(form, "set_descriptor")));
             Bus.Put("125000 321 0 0 0 0 00 00 00 00 00 00 00 00");
             Bus.Put("125000 123 0 0 0 0 00 00 00 00 00 00 00 00");
             Pump(() => Rows.Count == 1);

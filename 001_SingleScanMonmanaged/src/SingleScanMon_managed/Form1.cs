@@ -48,13 +48,14 @@ namespace SingleScanMon_managed
         void ReadRegistry()
         {
             Microsoft.Win32.RegistryKey ConfigReg = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("canmon");
-            // Each value defaults to 0 when absent; the cast requires the stored value to be an
-            // integer.
-            int Baudrate = (int)ConfigReg.GetValue("Baudrate", 0);
-            int TxID = (int)ConfigReg.GetValue("TxID", 0);
-            int TxPause = (int)ConfigReg.GetValue("TxPause", 0);
-            int RxVerbose = (int)ConfigReg.GetValue("RxVerbose", 0);
-            int EchoRx = (int)ConfigReg.GetValue("EchoRx", 0);
+            // Each value defaults to 0 when absent, as all do when the key is; the cast requires
+            // the stored value to be an integer.
+            int Baudrate = (int)(ConfigReg?.GetValue("Baudrate", 0) ?? 0);
+            int TxID = (int)(ConfigReg?.GetValue("TxID", 0) ?? 0);
+            int TxPause = (int)(ConfigReg?.GetValue("TxPause", 0) ?? 0);
+            int RxVerbose = (int)(ConfigReg?.GetValue("RxVerbose", 0) ?? 0);
+            int EchoRx = (int)(ConfigReg?.GetValue("EchoRx", 0) ?? 0);
+            ConfigReg?.Close();
 
             baudrate_value.Text = Baudrate.ToString("");
             TxID_value.Text = "0x" + TxID.ToString("x");
@@ -199,8 +200,7 @@ namespace SingleScanMon_managed
             }
 
             // A fresh array is made for every send, so the data array of an earlier frame is not
-            // reused; if any field fails to parse, the message box is shown and the frame is still
-            // sent with the fields parsed so far and zeros after them.
+            // reused; if any field fails to parse, the message box is shown and nothing is sent.
             can_mesg_tx.data = new byte[8];
             try
             {
@@ -222,6 +222,7 @@ namespace SingleScanMon_managed
             catch (Exception)
             {
                 MessageBox.Show("Wrong Values");
+                return;
             }
             
             
@@ -320,9 +321,18 @@ namespace SingleScanMon_managed
             }
 
             // The code is shifted left by 21 bits before writing, e.g. code 0x123 becomes
-            // 0x24600000; the mask is written unshifted.
-            Descriptor[0]= int.Parse(accept_code.Text, System.Globalization.NumberStyles.HexNumber)*0x200000;
-            Descriptor[1]= int.Parse(accept_mask.Text, System.Globalization.NumberStyles.HexNumber);
+            // 0x24600000; the mask is written unshifted. If either fails to parse, Connect stops
+            // there.
+            try
+            {
+                Descriptor[0]= int.Parse(accept_code.Text, System.Globalization.NumberStyles.HexNumber)*0x200000;
+                Descriptor[1]= int.Parse(accept_mask.Text, System.Globalization.NumberStyles.HexNumber);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Wrong Values");
+                return;
+            }
 
             CAN_Controller.CAN.CanWriteDescriptor(UseDevno, 0, Descriptor[0], Descriptor[1]);
 
@@ -366,8 +376,16 @@ namespace SingleScanMon_managed
 
         private void set_descriptor_Click(object sender, EventArgs e)
         {
-            Descriptor[0] = int.Parse(accept_code.Text, System.Globalization.NumberStyles.HexNumber) * 0x200000;
-            Descriptor[1] = int.Parse(accept_mask.Text, System.Globalization.NumberStyles.HexNumber);
+            try
+            {
+                Descriptor[0] = int.Parse(accept_code.Text, System.Globalization.NumberStyles.HexNumber) * 0x200000;
+                Descriptor[1] = int.Parse(accept_mask.Text, System.Globalization.NumberStyles.HexNumber);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Wrong Values");
+                return;
+            }
 
             CAN_Controller.CAN.CanWriteDescriptor(UseDevno, 0, Descriptor[0], Descriptor[1]);
         }
