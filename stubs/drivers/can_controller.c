@@ -1,6 +1,6 @@
 /*
  * Stand-in for the device drivers SingleCan.dll (one channel, built without DUAL_CAN) and
- * DualCan.dll (channels 0-3, built with -DDUAL_CAN) that 003_CANController/src/CAN_Controller.cs
+ * DualCan.dll (channels 0-3, built with -DDUAL_CAN) that src/CAN_Controller/CAN_Controller.cs
  * imports. It plays the CAN controller on the virtual bus of bus.h; no hardware is driven.
  *
  * - Bit rate in kbit/s: 10, 20, 50, 100, 125, 250, 500, 800 or 1000; 125 after a reset.

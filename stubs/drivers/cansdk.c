@@ -1,5 +1,5 @@
 /*
- * Stand-in for the device driver cansdk.dll that 002_CANSDKmanaged/src/CANSDK.cs imports. It plays
+ * Stand-in for the device driver cansdk.dll that src/CANSDK_managed/CANSDK.cs imports. It plays
  * the devices CAN1: and CAN2: on the virtual bus of bus.h; no hardware is driven.
  *
  * - Clock rate in bit/s: 10000, 20000, 50000, 100000, 125000, 250000, 500000, 800000 or 1000000;
