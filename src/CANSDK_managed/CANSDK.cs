@@ -8,7 +8,6 @@ using System.Linq;
 
 
 
-using System;
 
 using System.Runtime.InteropServices;
 

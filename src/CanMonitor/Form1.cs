@@ -117,14 +117,14 @@ namespace CanMonitor
                 // Parsed as hex, so "8" is 8 but "10" would be 16.
                 ctbSend.CANPackets[0].wLen = System.UInt16.Parse(tx_lenght.Text, System.Globalization.NumberStyles.HexNumber);              
 
-                ctbSend.CANPackets[0].data_0 = System.Byte.Parse(tx_byte_0.Text, System.Globalization.NumberStyles.HexNumber);;
-                ctbSend.CANPackets[0].data_1 = System.Byte.Parse(tx_byte_1.Text, System.Globalization.NumberStyles.HexNumber); ;
-                ctbSend.CANPackets[0].data_2 = System.Byte.Parse(tx_byte_2.Text, System.Globalization.NumberStyles.HexNumber); ;
-                ctbSend.CANPackets[0].data_3 = System.Byte.Parse(tx_byte_3.Text, System.Globalization.NumberStyles.HexNumber); ;
-                ctbSend.CANPackets[0].data_4 = System.Byte.Parse(tx_byte_4.Text, System.Globalization.NumberStyles.HexNumber); ;
-                ctbSend.CANPackets[0].data_5 = System.Byte.Parse(tx_byte_5.Text, System.Globalization.NumberStyles.HexNumber); ;
-                ctbSend.CANPackets[0].data_6 = System.Byte.Parse(tx_byte_6.Text, System.Globalization.NumberStyles.HexNumber); ;
-                ctbSend.CANPackets[0].data_7 = System.Byte.Parse(tx_byte_7.Text, System.Globalization.NumberStyles.HexNumber); ;
+                ctbSend.CANPackets[0].data_0 = System.Byte.Parse(tx_byte_0.Text, System.Globalization.NumberStyles.HexNumber);
+                ctbSend.CANPackets[0].data_1 = System.Byte.Parse(tx_byte_1.Text, System.Globalization.NumberStyles.HexNumber);
+                ctbSend.CANPackets[0].data_2 = System.Byte.Parse(tx_byte_2.Text, System.Globalization.NumberStyles.HexNumber);
+                ctbSend.CANPackets[0].data_3 = System.Byte.Parse(tx_byte_3.Text, System.Globalization.NumberStyles.HexNumber);
+                ctbSend.CANPackets[0].data_4 = System.Byte.Parse(tx_byte_4.Text, System.Globalization.NumberStyles.HexNumber);
+                ctbSend.CANPackets[0].data_5 = System.Byte.Parse(tx_byte_5.Text, System.Globalization.NumberStyles.HexNumber);
+                ctbSend.CANPackets[0].data_6 = System.Byte.Parse(tx_byte_6.Text, System.Globalization.NumberStyles.HexNumber);
+                ctbSend.CANPackets[0].data_7 = System.Byte.Parse(tx_byte_7.Text, System.Globalization.NumberStyles.HexNumber);
             }
             catch (Exception ex)
             {
