@@ -150,8 +150,7 @@ namespace CanMonitor
         /// </summary>
         public string getStatus(int ret_status)
         {
-            int ret = ret_status;
-            switch (ret)
+            switch (ret_status)
             {
                 case 0:
                     {
@@ -406,23 +405,22 @@ namespace CanMonitor
                         // bytes are used whatever wLen says. For example, 00 00 00 00 00 00 00 FF
                         // becomes 00 00 00 00 00 00 01 00, and all FF is -1 as a long, so it
                         // becomes all 00.
-                        long content = 0;
-                        content = (long)ctbReceive.CANPackets[0].data_0;
+                        long content = ctbReceive.CANPackets[0].data_0;
                         content = content << 8;
-                        content = content | (long)ctbReceive.CANPackets[0].data_1;
+                        content = content | ctbReceive.CANPackets[0].data_1;
                         content = content << 8;
-                        content = content | (long)ctbReceive.CANPackets[0].data_2;
+                        content = content | ctbReceive.CANPackets[0].data_2;
                         content = content << 8;
-                        content = content | (long)ctbReceive.CANPackets[0].data_3;
+                        content = content | ctbReceive.CANPackets[0].data_3;
                         content = content << 8;
 
-                        content = content | (long)ctbReceive.CANPackets[0].data_4;
+                        content = content | ctbReceive.CANPackets[0].data_4;
                         content = content << 8;
-                        content = content | (long)ctbReceive.CANPackets[0].data_5;
+                        content = content | ctbReceive.CANPackets[0].data_5;
                         content = content << 8;
-                        content = content | (long)ctbReceive.CANPackets[0].data_6;
+                        content = content | ctbReceive.CANPackets[0].data_6;
                         content = content << 8;
-                        content = content | (long)ctbReceive.CANPackets[0].data_7;
+                        content = content | ctbReceive.CANPackets[0].data_7;
 
                         content++;
 
