@@ -82,7 +82,7 @@ namespace CanMonitor
         {
             // Index 2 is the transmit index and index 1 the receive index. Index 2 is put into
             // normal mode before every send, here and in the echo path.
-            CANSDK.CANSetMode(hCan, 2, CANSDK.CAN_MODE.CAN_TX);
+            CANSDK.CANSetMode(hCan, CANSDK.MB_SEND, CANSDK.CAN_MODE.CAN_TX);
 
             /* CAN transfer structure and return status */
             int status = 0; 
@@ -98,8 +98,8 @@ namespace CanMonitor
             ctbSend.CANPackets[0].data_7 = 0x00;
             try
             {
-                ctbSend.CANPackets[0].byIndex = 2;
-                ctbSend.CANPackets[0].byRW = 0;
+                ctbSend.CANPackets[0].byIndex = (byte)CANSDK.MB_SEND;
+                ctbSend.CANPackets[0].byRW = CANSDK.CAN_RW_WRITE;
                 if (tx_extended.Checked)
                     ctbSend.CANPackets[0].fromat = CANSDK.CAN_FRAME_FORMAT.CAN_EXTENDED;
                 else
@@ -152,107 +152,107 @@ namespace CanMonitor
         {
             switch (ret_status)
             {
-                case 0:
+                case CANSDK.CAN_NO_ERROR:
                     {
                         return "Last operation successful";
                         
                     }
-                case -1:
+                case CANSDK.CAN_ERR_MOPS_CREATE:
                     {
                         return "Mutex Creation failed";
                        
                     }
-                case -2:
+                case CANSDK.CAN_ERR_PA_VA_MISSING:
                     {
                         return "Physical -> Virtual Mapping failed";
                        
                     }
-                case -3:
+                case CANSDK.CAN_ERR_EOPS_CREATE:
                     {
                         return "Event Creation failed";
                        
                     }
-                case -4:
+                case CANSDK.CAN_ERR_IRQ_SYSINTR_MISSING:
                     {
                         return  "IRQ -> System Interrupt ID Mapping failed";
                         
                     }
-                case -5:
+                case CANSDK.CAN_ERR_INT_INIT:
                     {
                         return "Interrupt Initialization failed";
                         
                     }
-                case -6:   												
+                case CANSDK.CAN_ERR_WORKER_THREAD:   												
                     {
                         return "Worker thread failed";
                        
                     }
-                case -7:	
+                case CANSDK.CAN_ERR_NO_ACK_ISSUED:	
                     {
                         return "No Acknowledge Issued";
                        
                     }
-                case -8:
+                case CANSDK.CAN_ERR_NULL_BUF:
                     {
                         return "NULL Buffer";
                        
                     }
-                case -9:
+                case CANSDK.CAN_ERR_INVALID_BUFSIZE:
                     {
                         return "Invalid Buffer Size";
                         
                     }
-                case -10:											
+                case CANSDK.CAN_ERR_NULL_LPIRESULT:											
                     {
                         return "NULL lpiResult field";
                        
                     }
-                case -11:												
+                case CANSDK.CAN_ERR_CLOCK_FAILURE:												
                     {
                         return "CRM Operation Failure";
                         
                     }
-                case -12:									
+                case CANSDK.CAN_ERR_TRANSFER_TIMEOUT:									
                     {
                         return "CAN transmit timeout error";
                         
                     }
-                case -13:										
+                case CANSDK.CAN_ERR_ARBITRATION_LOST:										
                     {
                         return "CAN arbitration lost error";
                        
                     }
-                case -14:										
+                case CANSDK.CAN_ERR_TRANSFER_ERR:										
                     {
                         return "CAN goto an undefined error";
                        
                     }
-                case -15:									
+                case CANSDK.CAN_ERR_BIT0:									
                     {
                         return "At least one bit sent as dominant is received as dominant";
                        
                     }
-                case -16:									
+                case CANSDK.CAN_ERR_BIT1:									
                     {
                         return "At At least one bit sent as dominant is received as recessive";
                         
                     }
-                case -17:									
+                case CANSDK.CAN_ERR_ACK:									
                     {
                         return "CAN Acknowledge Error has been detected by the transmitter node";
                         
                     }
-                case -18:									
+                case CANSDK.CAN_ERR_CRC:									
                     {
                         return "CRC Error has been detected by the receiver node";
                         
                     }
-                case -19:								
+                case CANSDK.CAN_ERR_FRM:								
                     {
                         return "CAN Form Error has been detected by the receiver node";
                         
                     }
-                case -20:									
+                case CANSDK.CAN_ERR_STF:									
                     {
                         return "CAN Stuffing Error has been detected";
                        
@@ -295,12 +295,12 @@ namespace CanMonitor
             // Index 1 opens CAN2. Anything else, including no selection, opens CAN1.
             if (this.CAN_ID_Box.SelectedIndex == 1)
             {
-                hCan = CANSDK.CANOpenHandle("CAN2:");                
+                hCan = CANSDK.CANOpenHandle(CANSDK.CAN2_FID);                
                 index = 2;
             }
             else
             {
-                hCan = CANSDK.CANOpenHandle("CAN1:");                
+                hCan = CANSDK.CANOpenHandle(CANSDK.CAN1_FID);                
                 index = 1;
             }
 
@@ -317,7 +317,7 @@ namespace CanMonitor
                 set_baudrate.Enabled = true;
                 
                 // Initialize the CAN bus on the right id /dev/CAN_<id>  
-                CANSDK.CANPrepareMB(hCan, 1, CANSDK.CAN_MODE.CAN_RX, this.format, accept_code_value, accept_mask_value);
+                CANSDK.CANPrepareMB(hCan, CANSDK.MB_RECEIVE, CANSDK.CAN_MODE.CAN_RX, this.format, accept_code_value, accept_mask_value);
 
                 btn_reset.Enabled = true;
 
@@ -362,9 +362,9 @@ namespace CanMonitor
             */ 
              
             ctbReceive.iNumPackets = 1;
-            ctbReceive.CANPackets[0].byIndex = 1;
+            ctbReceive.CANPackets[0].byIndex = CANSDK.MB_RECEIVE;
             // byRW is 1 for reads and 0 for sends.
-            ctbReceive.CANPackets[0].byRW = 1;
+            ctbReceive.CANPackets[0].byRW = CANSDK.CAN_RW_READ;
             ctbReceive.CANPackets[0].fromat = format;
             ctbReceive.CANPackets[0].frame = CANSDK.CAN_RTR_FORMAT.CAN_DATA;
             ctbReceive.CANPackets[0].ID = accept_code_value;
@@ -439,12 +439,12 @@ namespace CanMonitor
 
                     // This is counted on the worker thread and shown only by UpdateTextBox.
                     Interlocked.Increment(ref tx_mesg_counter);
-                    CANSDK.CANSetMode(hCan, 2, CANSDK.CAN_MODE.CAN_TX);
+                    CANSDK.CANSetMode(hCan, CANSDK.MB_SEND, CANSDK.CAN_MODE.CAN_TX);
                     // Only the index and direction change. The echo goes out with the received ID,
                     // format and length. rec_func sets index 1 and byRW 1 again on every call, so
                     // this change does not carry over to the next read.
-                    ctbReceive.CANPackets[0].byIndex = 2;
-                    ctbReceive.CANPackets[0].byRW = 0;
+                    ctbReceive.CANPackets[0].byIndex = (byte)CANSDK.MB_SEND;
+                    ctbReceive.CANPackets[0].byRW = CANSDK.CAN_RW_WRITE;
 
                     //switch back to transmit id and send the packet
                     CANSDK.CANTransfer(hCan, ref ctbReceive);
@@ -555,8 +555,8 @@ namespace CanMonitor
                 MessageBox.Show("Wrong Values\n" + ex.Message); 
             }
             // The code is set before the mask, both on index 1 with the current receive format.
-            CANSDK.CANSetID(this.hCan, 1, this.format, this.accept_code_value);
-            CANSDK.CANSetMask(hCan, 1, format, this.accept_mask_value);
+            CANSDK.CANSetID(this.hCan, CANSDK.MB_RECEIVE, this.format, this.accept_code_value);
+            CANSDK.CANSetMask(hCan, CANSDK.MB_RECEIVE, format, this.accept_mask_value);
         }
 
         private void rx_extended_CheckStateChanged(object sender, EventArgs e)
@@ -566,12 +566,12 @@ namespace CanMonitor
             if (this.rx_extended.Checked)
             {
                 this.format = CANSDK.CAN_FRAME_FORMAT.CAN_EXTENDED;
-                CANSDK.CANPrepareMB(hCan, 1, CANSDK.CAN_MODE.CAN_RX, this.format, accept_code_value, accept_mask_value);
+                CANSDK.CANPrepareMB(hCan, CANSDK.MB_RECEIVE, CANSDK.CAN_MODE.CAN_RX, this.format, accept_code_value, accept_mask_value);
             }
             else
             {
                 this.format = CANSDK.CAN_FRAME_FORMAT.CAN_STANDARD;
-                CANSDK.CANPrepareMB(hCan, 1, CANSDK.CAN_MODE.CAN_RX, this.format, accept_code_value, accept_mask_value);
+                CANSDK.CANPrepareMB(hCan, CANSDK.MB_RECEIVE, CANSDK.CAN_MODE.CAN_RX, this.format, accept_code_value, accept_mask_value);
 
             }
         }
@@ -619,9 +619,9 @@ namespace CanMonitor
         private void ReceiveThread()
         {
             // The event name must be the same as defined in the driver
-            string str = "CanMessageReceived";
+            string str = CANSDK.READ_EVENTNAME;
             if (this.index == 2)
-                str = "CanMessageReceived2";
+                str = CANSDK.READ_EVENTNAME2;
 
             // One event handle is opened and reused for the whole loop.
             IntPtr hEventReadBuffer = OpenEvent(EVENT_ALL_ACCESS, false, str);
