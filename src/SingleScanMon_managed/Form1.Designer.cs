@@ -49,7 +49,7 @@ namespace SingleScanMon_managed
             this.tx_button = new System.Windows.Forms.Button();
             this.panel2 = new System.Windows.Forms.Panel();
             this.rtr_checkbox = new System.Windows.Forms.CheckBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.tx_random = new System.Windows.Forms.Button();
             this.tx_error = new System.Windows.Forms.CheckBox();
             this.tx_time_stamp = new System.Windows.Forms.TextBox();
             this.label6 = new System.Windows.Forms.Label();
@@ -236,12 +236,12 @@ namespace SingleScanMon_managed
             this.tx_button.Size = new System.Drawing.Size(72, 20);
             this.tx_button.TabIndex = 1;
             this.tx_button.Text = "Transmitt";
-            this.tx_button.Click += new System.EventHandler(this.button1_Click);
+            this.tx_button.Click += new System.EventHandler(this.tx_button_Click);
             // 
             // panel2
             // 
             this.panel2.Controls.Add(this.rtr_checkbox);
-            this.panel2.Controls.Add(this.button1);
+            this.panel2.Controls.Add(this.tx_random);
             this.panel2.Controls.Add(this.tx_error);
             this.panel2.Controls.Add(this.tx_time_stamp);
             this.panel2.Controls.Add(this.label6);
@@ -271,14 +271,14 @@ namespace SingleScanMon_managed
             this.rtr_checkbox.TabIndex = 29;
             this.rtr_checkbox.Text = "Remote Request";
             // 
-            // button1
+            // tx_random
             // 
-            this.button1.Location = new System.Drawing.Point(321, 51);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(72, 20);
-            this.button1.TabIndex = 24;
-            this.button1.Text = "Random";
-            this.button1.Click += new System.EventHandler(this.button1_Click_2);
+            this.tx_random.Location = new System.Drawing.Point(321, 51);
+            this.tx_random.Name = "tx_random";
+            this.tx_random.Size = new System.Drawing.Size(72, 20);
+            this.tx_random.TabIndex = 24;
+            this.tx_random.Text = "Random";
+            this.tx_random.Click += new System.EventHandler(this.tx_random_Click);
             // 
             // tx_error
             // 
@@ -298,7 +298,7 @@ namespace SingleScanMon_managed
             this.tx_time_stamp.TabIndex = 18;
             this.tx_time_stamp.Text = "0";
             this.tx_time_stamp.GotFocus += new System.EventHandler(this.tx_byte_GotFocus);
-            this.tx_time_stamp.LostFocus += new System.EventHandler(this.tx_byte_4_LostFocus);
+            this.tx_time_stamp.LostFocus += new System.EventHandler(this.tx_byte_LostFocus);
             // 
             // label6
             // 
@@ -317,7 +317,7 @@ namespace SingleScanMon_managed
             this.tx_lenght.TabIndex = 15;
             this.tx_lenght.Text = "8";
             this.tx_lenght.GotFocus += new System.EventHandler(this.tx_byte_GotFocus);
-            this.tx_lenght.LostFocus += new System.EventHandler(this.tx_byte_4_LostFocus);
+            this.tx_lenght.LostFocus += new System.EventHandler(this.tx_byte_LostFocus);
             // 
             // tx_id
             // 
@@ -329,7 +329,7 @@ namespace SingleScanMon_managed
             this.tx_id.TabIndex = 14;
             this.tx_id.Text = "123";
             this.tx_id.GotFocus += new System.EventHandler(this.tx_byte_GotFocus);
-            this.tx_id.LostFocus += new System.EventHandler(this.tx_byte_4_LostFocus);
+            this.tx_id.LostFocus += new System.EventHandler(this.tx_byte_LostFocus);
             // 
             // label5
             // 
@@ -362,7 +362,7 @@ namespace SingleScanMon_managed
             this.tx_byte_7.TabIndex = 9;
             this.tx_byte_7.Text = "00";
             this.tx_byte_7.GotFocus += new System.EventHandler(this.tx_byte_GotFocus);
-            this.tx_byte_7.LostFocus += new System.EventHandler(this.tx_byte_4_LostFocus);
+            this.tx_byte_7.LostFocus += new System.EventHandler(this.tx_byte_LostFocus);
             // 
             // tx_byte_6
             // 
@@ -374,7 +374,7 @@ namespace SingleScanMon_managed
             this.tx_byte_6.TabIndex = 8;
             this.tx_byte_6.Text = "00";
             this.tx_byte_6.GotFocus += new System.EventHandler(this.tx_byte_GotFocus);
-            this.tx_byte_6.LostFocus += new System.EventHandler(this.tx_byte_4_LostFocus);
+            this.tx_byte_6.LostFocus += new System.EventHandler(this.tx_byte_LostFocus);
             // 
             // tx_byte_5
             // 
@@ -386,7 +386,7 @@ namespace SingleScanMon_managed
             this.tx_byte_5.TabIndex = 7;
             this.tx_byte_5.Text = "00";
             this.tx_byte_5.GotFocus += new System.EventHandler(this.tx_byte_GotFocus);
-            this.tx_byte_5.LostFocus += new System.EventHandler(this.tx_byte_4_LostFocus);
+            this.tx_byte_5.LostFocus += new System.EventHandler(this.tx_byte_LostFocus);
             // 
             // tx_byte_4
             // 
@@ -398,7 +398,7 @@ namespace SingleScanMon_managed
             this.tx_byte_4.TabIndex = 6;
             this.tx_byte_4.Text = "00";
             this.tx_byte_4.GotFocus += new System.EventHandler(this.tx_byte_GotFocus);
-            this.tx_byte_4.LostFocus += new System.EventHandler(this.tx_byte_4_LostFocus);
+            this.tx_byte_4.LostFocus += new System.EventHandler(this.tx_byte_LostFocus);
             // 
             // tx_byte_3
             // 
@@ -410,7 +410,7 @@ namespace SingleScanMon_managed
             this.tx_byte_3.TabIndex = 5;
             this.tx_byte_3.Text = "00";
             this.tx_byte_3.GotFocus += new System.EventHandler(this.tx_byte_GotFocus);
-            this.tx_byte_3.LostFocus += new System.EventHandler(this.tx_byte_4_LostFocus);
+            this.tx_byte_3.LostFocus += new System.EventHandler(this.tx_byte_LostFocus);
             // 
             // tx_byte_2
             // 
@@ -422,7 +422,7 @@ namespace SingleScanMon_managed
             this.tx_byte_2.TabIndex = 4;
             this.tx_byte_2.Text = "00";
             this.tx_byte_2.GotFocus += new System.EventHandler(this.tx_byte_GotFocus);
-            this.tx_byte_2.LostFocus += new System.EventHandler(this.tx_byte_4_LostFocus);
+            this.tx_byte_2.LostFocus += new System.EventHandler(this.tx_byte_LostFocus);
             // 
             // tx_byte_1
             // 
@@ -434,7 +434,7 @@ namespace SingleScanMon_managed
             this.tx_byte_1.TabIndex = 3;
             this.tx_byte_1.Text = "00";
             this.tx_byte_1.GotFocus += new System.EventHandler(this.tx_byte_GotFocus);
-            this.tx_byte_1.LostFocus += new System.EventHandler(this.tx_byte_4_LostFocus);
+            this.tx_byte_1.LostFocus += new System.EventHandler(this.tx_byte_LostFocus);
             // 
             // tx_byte_0
             // 
@@ -446,7 +446,7 @@ namespace SingleScanMon_managed
             this.tx_byte_0.TabIndex = 2;
             this.tx_byte_0.Text = "00";
             this.tx_byte_0.GotFocus += new System.EventHandler(this.tx_byte_GotFocus);
-            this.tx_byte_0.LostFocus += new System.EventHandler(this.tx_byte_4_LostFocus);
+            this.tx_byte_0.LostFocus += new System.EventHandler(this.tx_byte_LostFocus);
             // 
             // panel3
             // 
@@ -495,7 +495,7 @@ namespace SingleScanMon_managed
             this.accept_mask.TabIndex = 15;
             this.accept_mask.Text = "FFFFFFFF";
             this.accept_mask.GotFocus += new System.EventHandler(this.tx_byte_GotFocus);
-            this.accept_mask.LostFocus += new System.EventHandler(this.tx_byte_4_LostFocus);
+            this.accept_mask.LostFocus += new System.EventHandler(this.tx_byte_LostFocus);
             // 
             // accept_code
             // 
@@ -505,7 +505,7 @@ namespace SingleScanMon_managed
             this.accept_code.TabIndex = 14;
             this.accept_code.Text = "0";
             this.accept_code.GotFocus += new System.EventHandler(this.tx_byte_GotFocus);
-            this.accept_code.LostFocus += new System.EventHandler(this.tx_byte_4_LostFocus);
+            this.accept_code.LostFocus += new System.EventHandler(this.tx_byte_LostFocus);
             // 
             // content_increment
             // 
@@ -759,7 +759,7 @@ namespace SingleScanMon_managed
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.ListBox listBox1;
         private System.Windows.Forms.CheckBox content_increment;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button tx_random;
         private System.Windows.Forms.CheckBox rtr_checkbox;
         private System.Windows.Forms.Panel panel5;
         private System.Windows.Forms.Label label8;

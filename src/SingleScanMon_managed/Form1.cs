@@ -187,7 +187,7 @@ namespace SingleScanMon_managed
             this.Close();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void tx_button_Click(object sender, EventArgs e)
         {
             can_mesg_tx.frametype = 0;
             can_mesg_tx.place = 0;        
@@ -242,7 +242,7 @@ namespace SingleScanMon_managed
             inputPanel1.Enabled = true;
         }
 
-        private void tx_byte_4_LostFocus(object sender, EventArgs e)
+        private void tx_byte_LostFocus(object sender, EventArgs e)
         {
 
             inputPanel1.Enabled = false;
@@ -275,7 +275,7 @@ namespace SingleScanMon_managed
         }
 
 
-        private void button1_Click_2(object sender, EventArgs e)
+        private void tx_random_Click(object sender, EventArgs e)
         {
             // Next(0, 0xff) has an exclusive upper bound, so the random bytes range 0x00 to 0xfe.
             Random rnd = new Random();

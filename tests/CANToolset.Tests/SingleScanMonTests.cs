@@ -198,7 +198,7 @@ namespace CANToolset.Tests
             Click(form, "rx_txtbox_clear");
             Assert.Equal(new[] { "0", "0" }, new[] { Text("tx_msg_counter_value"), Text("rx_msg_counter_value") });
             Assert.Empty(Rows);
-            Click(form, "button1");
+            Click(form, "tx_random");
             Assert.All(Enumerable.Range(0, 8), i => Assert.InRange(Convert.ToInt32(Text("tx_byte_" + i), 16), 0, 0xfe));
         }
 
@@ -259,7 +259,7 @@ namespace CANToolset.Tests
             form.Activate();
             Get<TextBox>(form, "tx_byte_0").Focus();
             Pump(() => keyboard.Enabled);
-            Get<Button>(form, "button1").Focus();
+            Get<Button>(form, "tx_random").Focus();
             Pump(() => !keyboard.Enabled);
         }
     }
