@@ -598,7 +598,7 @@ namespace CanMonitor
             this.rx_txtbox_clear.Size = new System.Drawing.Size(106, 23);
             this.rx_txtbox_clear.TabIndex = 22;
             this.rx_txtbox_clear.Text = "Clear View";
-            this.rx_txtbox_clear.Click += new System.EventHandler(this.rx_txtbox_clear_Click_1);
+            this.rx_txtbox_clear.Click += new System.EventHandler(this.rx_txtbox_clear_Click);
             // 
             // rx_mirror
             // 

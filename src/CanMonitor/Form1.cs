@@ -504,7 +504,7 @@ namespace CanMonitor
         }
      
 
-        private void rx_txtbox_clear_Click_1(object sender, EventArgs e)
+        private void rx_txtbox_clear_Click(object sender, EventArgs e)
         {
             // Clearing the list drops the per-ID counts. The received counter is not reset.
             this.rx_list.Clear();
