@@ -29,7 +29,7 @@ namespace CANToolset.Tests
             FilePath = Path.Combine(dir, "canbus");
             Registry = Path.Combine(dir, "registry");
             Directory.CreateDirectory(Path.Combine(Registry, "LocalMachine", "canmon"));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "registry", "LocalMachine", "canmon", "values.xml"),
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Bus).Assembly.Location), "registry", "LocalMachine", "canmon", "values.xml"),
                       Path.Combine(Registry, "LocalMachine", "canmon", "values.xml"), true);
             File.WriteAllText(FilePath, "");
             Environment.SetEnvironmentVariable("CANBUS", FilePath);
